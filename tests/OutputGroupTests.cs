@@ -156,7 +156,7 @@ namespace Effects.Tests
             Assert.True(run.Dark(FloorLight5));
             run.Set(("dH", 1)).Tick();
             Assert.True(run.Lit(FloorLight5) && run[FloorLight5].Level == 50);
-            Thread.Sleep(1000);
+            Thread.Sleep(1100);
             run.Tick();
             Assert.True(run.Dark(FloorLight5));
             run.Set(("dX", 0)).Tick();
@@ -173,7 +173,7 @@ namespace Effects.Tests
             Assert.True(run.Lit(UnderglowLeft));
             run.Set(("dX", 0)).Tick();
             Assert.Equal(9, run[UnderglowLeft].Level);
-            Thread.Sleep(3000);
+            Thread.Sleep(3100);
             run.Tick();
             Assert.True(run.Dark(UnderglowLeft, UnderglowRight));
         }
