@@ -1100,7 +1100,7 @@ namespace App.Effects
             }
             if ((outputScale > 0.001 && tiltLevel == 1) || tiltLevel > 0)
             {
-                Host.l.A(Host, Host.O[(EffectId)169][0], true, Convert.ToInt32(Math.Round(mainLevel, 0)));
+                Host.l.A(Host, Host.O[(EffectId)169][0], true, Convert.ToInt32(Math.Round(tiltLevel, 0)));
             }
             else
             {

@@ -10,6 +10,7 @@ namespace Effects.Tests
     public sealed class WarmScenes : IDisposable
     {
         internal readonly SceneRun Switches = new SceneRun();
+        internal readonly SceneRun Tilt = new SceneRun(model: "text39");
         internal readonly SceneRun Main = new SceneRun();
         internal readonly SceneRun Secondary = new SceneRun();
         internal readonly SceneRun Rear = new SceneRun();
@@ -23,7 +24,7 @@ namespace Effects.Tests
             }
         }
 
-        private SceneRun[] All => new[] { Switches, Main, Secondary, Rear, Ending };
+        private SceneRun[] All => new[] { Switches, Tilt, Main, Secondary, Rear, Ending };
 
         public void Dispose()
         {
@@ -54,6 +55,9 @@ namespace Effects.Tests
             }
             warm.Switches.Set(("text1", 1)).TickFor(300);
             Assert.True(warm.Switches.Lit(TopLeft, TopRight, TopCenter));
+            // Models 7 and 8 read a separate flag for the top center output, which takes its own level.
+            warm.Tilt.Set(("text1", 0), ("text2", 1)).TickFor(300);
+            Assert.True(warm.Tilt.Lit(TopCenter) && warm.Tilt.Dark(TopLeft));
         }
 
         [Fact]
