@@ -266,7 +266,11 @@ namespace App.Effects
             }
             else
             {
-                lastStableTime = Host.l.Bp.ElapsedMilliseconds;
+                // The stamp moves only while stable, so 60 s of instability reach the branch above.
+                if (rawStability >= 0)
+                {
+                    lastStableTime = Host.l.Bp.ElapsedMilliseconds;
+                }
                 // Here stabilityFactor copies rawStability and can be negative. The spinner and
                 // sweep groups stay off unless it is above 0, and Flicker's non-steady result is
                 // multiplied by it.
