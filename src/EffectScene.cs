@@ -2093,20 +2093,20 @@ namespace App.Effects
             {
                 this.controller.UpdateMainOutputs();
                 this.controller.UpdateFourChannelLevels();
-                this.controller.UpdateLightStrips();
-                this.controller.UpdateRingLights();
-                this.controller.UpdateSecondaryOutputs();
-                this.controller.UpdateRearOutputs();
-                this.controller.UpdateBeamSet();
-                this.controller.UpdateSweepOutputs();
-                this.controller.UpdateFourCornerLevels();
-                this.controller.UpdateSideBeams();
-                this.controller.UpdateWheelPositions();
-                this.controller.UpdateSpinnerOutputs();
-                this.controller.UpdateHeadlightGroup();
+                this.controller.UpdateBeamOutputs();
                 this.controller.UpdateMarkerOutputs();
-                this.controller.UpdateIndicatorBlinks();
-                this.controller.UpdateBarOutputs();
+                this.controller.UpdateFlashOutputs();
+                this.controller.UpdateFrontOutputs();
+                this.controller.UpdateGlowOutputs();
+                this.controller.UpdateRingOutputs();
+                this.controller.UpdateFourCornerLevels();
+                this.controller.UpdateSpinnerOutputs();
+                this.controller.UpdateHeadlightOutputs();
+                this.controller.UpdateStripOutputs();
+                this.controller.UpdateGroundLights();
+                this.controller.UpdateBladeOutputs();
+                this.controller.UpdateFloorLights();
+                this.controller.UpdateUnderglowOutputs();
             }
         }
     }

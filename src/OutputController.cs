@@ -25,17 +25,17 @@ namespace App.Effects
         private double elapsedMs;
         /// <summary>
         /// FullScale and Multiplier default to 0 and are set from outside. While Multiplier is 0,
-        /// UpdateFourCornerLevels gives level 0 everywhere. UpdateWheelPositions divides by
+        /// UpdateFourCornerLevels gives level 0 everywhere. UpdateHeadlightOutputs divides by
         /// FullScale, and a 0 there gives infinity or NaN, on which Convert.ToInt32 throws
         /// OverflowException, even under test.
         /// </summary>
         internal double FullScale;
         internal double Multiplier;
         /// <summary>
-        /// barCharge starts at 75, so the first release in UpdateBarOutputs can show a level before
-        /// any gain has built up.
+        /// underglowCharge starts at 75, so the first release in UpdateUnderglowOutputs can show a
+        /// level before any gain has built up.
         /// </summary>
-        private double barCharge = 75;
+        private double underglowCharge = 75;
         /// <summary>
         /// Flicker's phase moves only when more than this many ms have passed, so the flicker
         /// changes in steps rather than smoothly.
@@ -108,13 +108,13 @@ namespace App.Effects
         private int blinkLevel7;
         private int blinkLevel8;
         private int blinkLevel9;
-        private long barReleaseTime;
+        private long underglowReleaseTime;
         private double phaseTime;
         private double lastStableTime;
         private double stabilityFactor;
         private double rawStability;
-        private int spinnerStep;
-        private int sweepStep;
+        private int stripStep;
+        private int ringStep;
         private double lastCornerA;
         private double lastCornerB;
         private double lastCornerC;
@@ -260,7 +260,7 @@ namespace App.Effects
 
             if (rawStability < 0 && lastStableTime + stableTimeout < Host.l.Bp.ElapsedMilliseconds)
             {
-                // 0.001 is above 0, so the stabilityFactor > 0 gates in the spinner and sweep
+                // 0.001 is above 0, so the stabilityFactor > 0 gates in the strip and ring
                 // groups stay open, at a very low scale.
                 stabilityFactor = 0.001;
             }
@@ -271,13 +271,13 @@ namespace App.Effects
                 {
                     lastStableTime = Host.l.Bp.ElapsedMilliseconds;
                 }
-                // Here stabilityFactor copies rawStability and can be negative. The spinner and
-                // sweep groups stay off unless it is above 0, and Flicker's non-steady result is
+                // Here stabilityFactor copies rawStability and can be negative. The strip and
+                // ring groups stay off unless it is above 0, and Flicker's non-steady result is
                 // multiplied by it.
                 stabilityFactor = rawStability;
             }
 
-            // The target is the slow-read offset plus Bi.ef. UpdateSecondaryOutputs scales by
+            // The target is the slow-read offset plus Bi.ef. UpdateFlashOutputs scales by
             // boostLevel, and UpdateMainOutputs adds half of it to outputScale.
             boostLevel = Host.l.A(smoothedOffset + Host.l.Bi.ef, boostLevel, 0.05, 0.05);
 
@@ -293,7 +293,7 @@ namespace App.Effects
             smoothH = Host.l.A(inputH, smoothH, 0.3, 0.6);
             smoothI = Host.l.A(inputI, smoothI, 0.3, 0.6);
 
-            // UpdateMainOutputs maps only 0 to 3, and UpdateSecondaryOutputs turns its pair off
+            // UpdateMainOutputs maps only 0 to 3, and UpdateFlashOutputs turns its pair off
             // when this is 1.
             modeIndex = Convert.ToInt32(Host.l.Bi.ej.de);
             smoothedPosition = Host.l.A(positionInput, smoothedPosition, 25);
@@ -352,7 +352,7 @@ namespace App.Effects
                 double wave3 = Host.l.a(-1, 1, Math.Sin((-phaseTime + (y * 1.0564 + x * 3.3545)) / 8 / Math.PI) * 4 * scale);
                 double wave4 = Host.l.a(-1, 1, Math.Cos((-phaseTime + (y * 8.3545 + x * 2.2816)) / 5 / Math.PI) * 4 * scale);
                 double result = 0;
-                // steady ignores stabilityFactor. The spinner and sweep groups pass their test
+                // steady ignores stabilityFactor. The strip and ring groups pass their test
                 // switch here, so a forced output is not dimmed by stability.
                 if (steady)
                 {
@@ -362,7 +362,7 @@ namespace App.Effects
                 {
                     result = (1 + (wave1 + wave2 + wave3 + wave4) * 0.4) * stabilityFactor;
                 }
-                // UpdateBeamSet uses the result as 1 + Flicker, so -1 makes that factor exactly 0,
+                // UpdateGlowOutputs uses the result as 1 + Flicker, so -1 makes that factor exactly 0,
                 // and a return of 0 leaves it at 1.
                 if (result < 0.007)
                 {
@@ -522,7 +522,7 @@ namespace App.Effects
 
         }
 
-        internal void UpdateSideBeams()
+        internal void UpdateSpinnerOutputs()
         {
             // Active only below dh 100 and when Dn matches the resource text; otherwise all four
             // get the -15 off call.
@@ -600,7 +600,7 @@ namespace App.Effects
         /// -13 and -5 (both exclusive) uses 125 to 128, and dq at -13 or below uses 129 to 132.
         /// Under test, with the switch read from 125, 129 to 132 are used.
         /// </summary>
-        internal void UpdateWheelPositions()
+        internal void UpdateHeadlightOutputs()
         {
 
             bool testActive = Host.O[(EffectId)125][0].aV.D();
@@ -755,7 +755,7 @@ namespace App.Effects
             }
         }
 
-        internal void UpdateLightStrips()
+        internal void UpdateBeamOutputs()
         {
             // Active when eE is above 0 or 81's test switch is on. Below dO 50 it shows strips or
             // their fills, using 81 to 88 with 89, or 91 to 98 with 90 when dR is 8.
@@ -957,7 +957,7 @@ namespace App.Effects
             }
         }
 
-        internal void UpdateRingLights()
+        internal void UpdateMarkerOutputs()
         {
             // Each level is fade * (reading - 3000) / 10000. Example: fade 100 with Ef 8000 gives
             // 50; readings at or below 3000 give 0 or less.
@@ -1274,7 +1274,7 @@ namespace App.Effects
             }
         }
 
-        internal void UpdateSecondaryOutputs()
+        internal void UpdateFlashOutputs()
         {
             // The argument is 0 at dh 60 and 1 at dh 220, and the result is multiplied by
             // boostLevel.
@@ -1309,7 +1309,7 @@ namespace App.Effects
             }
         }
 
-        internal void UpdateRearOutputs()
+        internal void UpdateFrontOutputs()
         {
             // With positive inputs, dh 30 gives 0.5, and dh 60 or above gives 0 or less, so those
             // levels go off.
@@ -1407,9 +1407,9 @@ namespace App.Effects
             }
         }
 
-        internal void UpdateBeamSet()
+        internal void UpdateGlowOutputs()
         {
-            // Lit while eF is below 5 (signed, unlike the Math.Abs check in UpdateHeadlightGroup)
+            // Lit while eF is below 5 (signed, unlike the Math.Abs check in UpdateGroundLights)
             // or under test; otherwise off with -5.
             if (Host.l.Bi.eF < 5 || Host.O[(EffectId)99][0].aV.D())
             {
@@ -1451,10 +1451,10 @@ namespace App.Effects
         }
 
         /// <summary>
-        /// Shows one mirrored pair per call, cycling spinnerStep through 0..6. Each pair is
+        /// Shows one mirrored pair per call, cycling stripStep through 0..6. Each pair is
         /// refreshed every seventh call, and the others keep their last level in between.
         /// </summary>
-        internal void UpdateSpinnerOutputs()
+        internal void UpdateStripOutputs()
         {
             double altitudeFactor = Host.l.A(100, Host.l.a(0, 100, Host.l.Bi.ej.dh - 60), 0, 100, (CurveKind)6) / 100 - 1;
             double rateFactor = Host.l.a(0, 2, (Host.l.Bi.ej.@do - 5) / 2);
@@ -1469,7 +1469,7 @@ namespace App.Effects
             // test; otherwise all fourteen get -5.
             if ((stabilityFactor > 0 && Host.l.Bi.ej.dh > 130 && intensity > 0.05) || testActive)
             {
-                switch (spinnerStep)
+                switch (stripStep)
                 {
                     case 0:
                         Point3D point0 = Host.l.A(1, 2400, smoothedPosition, Host.O[(EffectId)39][0].aw);
@@ -1511,13 +1511,13 @@ namespace App.Effects
                         break;
                 }
 
-                if (spinnerStep >= 6)
+                if (stripStep >= 6)
                 {
-                    spinnerStep = 0;
+                    stripStep = 0;
                 }
                 else
                 {
-                    spinnerStep++;
+                    stripStep++;
                 }
             }
             else
@@ -1540,10 +1540,10 @@ namespace App.Effects
         }
 
         /// <summary>
-        /// sweepStep runs 0..8 because it resets only after passing 7. A cycle is nine calls, and
+        /// ringStep runs 0..8 because it resets only after passing 7. A cycle is nine calls, and
         /// steps 0, 7 and 8 update nothing.
         /// </summary>
-        internal void UpdateSweepOutputs()
+        internal void UpdateRingOutputs()
         {
             double altitudeFactor = Host.l.A(100, Host.l.a(0, 100, Host.l.Bi.ej.dh - 60), 0, 100, (CurveKind)6) / 100 - 1;
             double rateFactor = Host.l.a(0, 2, (Host.l.Bi.ej.@do - 4) / 2);
@@ -1558,7 +1558,7 @@ namespace App.Effects
             // test; otherwise all twelve get -5.
             if ((stabilityFactor > 0 && intensity > 0.05 && Host.l.Bi.ej.dh > 50) || testActive)
             {
-                switch (sweepStep)
+                switch (ringStep)
                 {
 
                     case 1:
@@ -1644,13 +1644,13 @@ namespace App.Effects
                         Host.l.A(Host, Host.O[(EffectId)72][0], true, Convert.ToInt32(Host.l.a(-1, 100, Math.Round(Flicker(11, -40.3, testActive, 0.05f) * 50 * (intensity - 0.2)) * rateScale)), -point6.X, point6.Y, point6.Z, 0);
                         break;
                 }
-                if (sweepStep > 7)
+                if (ringStep > 7)
                 {
-                    sweepStep = 0;
+                    ringStep = 0;
                 }
                 else
                 {
-                    sweepStep++;
+                    ringStep++;
                 }
             }
             else
@@ -1670,7 +1670,7 @@ namespace App.Effects
             }
         }
 
-        internal void UpdateHeadlightGroup()
+        internal void UpdateGroundLights()
         {
             bool testActive = false;
             // The test needs both 17's switch and dH exactly 1.
@@ -1746,7 +1746,7 @@ namespace App.Effects
         /// turns true, at a level captured on the last call where the condition was false. After
         /// that it stays off until the condition lapses and returns.
         /// </summary>
-        internal void UpdateIndicatorBlinks()
+        internal void UpdateFloorLights()
         {
             bool testActive = false;
 
@@ -1957,12 +1957,12 @@ namespace App.Effects
         }
 
         /// <summary>
-        /// While dX is above 0, barCharge builds up and 37 and 38 are not updated. On the first
+        /// While dX is above 0, underglowCharge builds up and 37 and 38 are not updated. On the first
         /// call after dX drops to 0 or below, both are lit once at the charge, the charge is
         /// cleared and the time is stamped. They are switched off once 37's B() is true and 3000 ms
         /// have passed.
         /// </summary>
-        internal void UpdateBarOutputs()
+        internal void UpdateUnderglowOutputs()
         {
             bool testActive = false;
 
@@ -1971,39 +1971,39 @@ namespace App.Effects
             if (Host.O[(EffectId)37][0].aV.D())
             {
                 testActive = true;
-                barCharge = 200;
-                barReleaseTime = 0;
+                underglowCharge = 200;
+                underglowReleaseTime = 0;
             }
             if (Host.l.Bi.ej.dX > 0 && !testActive)
             {
                 // throttleFactor is (dz + EA) / 300, and rateFactor averages dx and dY. The gain
-                // curve's argument is 200 - barCharge, so gain shrinks as the charge nears 200.
+                // curve's argument is 200 - underglowCharge, so gain shrinks as the charge nears 200.
                 // The drain grows with the charge and with |dh| above 15.
                 double throttleFactor = (Host.l.Bi.ej.dz + Host.l.Bi.ej.EA) / 300;
                 double rateFactor = (Host.l.Bi.ej.dx + Host.l.Bi.ej.dY) / 2;
-                double gain = Host.l.A(200, Host.l.a(0, 200, (200 - barCharge)), 0, 200, (CurveKind)6) / 200 * (throttleFactor * rateFactor) / 10;
-                double drain = Host.l.A(200, Host.l.a(0, 200, barCharge), 0, 200, (CurveKind)5) / 200 * Host.l.A(300, Host.l.a(0, 300, -15 + Math.Abs(Host.l.Bi.ej.dh)), 0, 300, (CurveKind)5) / 10;
-                barCharge = barCharge + gain;
-                barCharge = barCharge - drain;
+                double gain = Host.l.A(200, Host.l.a(0, 200, (200 - underglowCharge)), 0, 200, (CurveKind)6) / 200 * (throttleFactor * rateFactor) / 10;
+                double drain = Host.l.A(200, Host.l.a(0, 200, underglowCharge), 0, 200, (CurveKind)5) / 200 * Host.l.A(300, Host.l.a(0, 300, -15 + Math.Abs(Host.l.Bi.ej.dh)), 0, 300, (CurveKind)5) / 10;
+                underglowCharge = underglowCharge + gain;
+                underglowCharge = underglowCharge - drain;
 
                 // Only the lower bound is enforced here.
-                if (barCharge < 0)
+                if (underglowCharge < 0)
                 {
-                    barCharge = 0;
+                    underglowCharge = 0;
                 }
             }
             else
             {
-                if ((barCharge > 0) || testActive)
+                if ((underglowCharge > 0) || testActive)
                 {
-                    Host.l.A(Host, Host.O[(EffectId)37][0], true, (int)Host.l.a(0, 100, barCharge));
-                    Host.l.A(Host, Host.O[(EffectId)38][0], true, (int)Host.l.a(0, 100, barCharge));
-                    barCharge = 0;
-                    barReleaseTime = Host.l.Bp.ElapsedMilliseconds;
+                    Host.l.A(Host, Host.O[(EffectId)37][0], true, (int)Host.l.a(0, 100, underglowCharge));
+                    Host.l.A(Host, Host.O[(EffectId)38][0], true, (int)Host.l.a(0, 100, underglowCharge));
+                    underglowCharge = 0;
+                    underglowReleaseTime = Host.l.Bp.ElapsedMilliseconds;
                 }
                 else
                 {
-                    if (Host.O[(EffectId)37][0].B() && Host.l.Bp.ElapsedMilliseconds > barReleaseTime + 3000)
+                    if (Host.O[(EffectId)37][0].B() && Host.l.Bp.ElapsedMilliseconds > underglowReleaseTime + 3000)
                     {
                         Host.l.A(Host, Host.O[(EffectId)37][0], false, -15);
                         Host.l.A(Host, Host.O[(EffectId)38][0], false, -15);
@@ -2012,7 +2012,7 @@ namespace App.Effects
             }
         }
 
-        internal void UpdateMarkerOutputs()
+        internal void UpdateBladeOutputs()
         {
             // Bn / 100 divided by (|dh| * 1.2 + 1), as a percent. Bn 50 at dh 0 gives 50, and at
             // dh 10 gives 50 / 13, which rounds to 4.

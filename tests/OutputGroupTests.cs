@@ -21,7 +21,7 @@ namespace Effects.Tests
         }
 
         [Fact]
-        public void LightStripsShowTheStripOrItsFillAndSwitchSetsWithDR()
+        public void BeamOutputsShowTheStripOrItsFillAndSwitchSetsWithDR()
         {
             using SceneRun run = new SceneRun();
             run.Set(("eE", 100), ("dO", 15), ("Ef", 33700), ("EG", -9200)).Tick();
@@ -35,7 +35,7 @@ namespace Effects.Tests
         }
 
         [Fact]
-        public void RingLightsFollowTheReadingsBelowDh20AndSwitchSetsWithDR()
+        public void MarkerOutputsFollowTheReadingsBelowDh20AndSwitchSetsWithDR()
         {
             using SceneRun run = new SceneRun();
             run.Set(("eE", 100), ("Ef", 8000)).Tick();
@@ -48,7 +48,7 @@ namespace Effects.Tests
         }
 
         [Fact]
-        public void BeamSetLevelFollowsEdLessTheSpeedPenalty()
+        public void GlowLevelFollowsEdLessTheSpeedPenalty()
         {
             using SceneRun run = new SceneRun();
             run.Set(("Ed", 80)).Tick();
@@ -60,7 +60,7 @@ namespace Effects.Tests
         }
 
         [Fact]
-        public void SweepOutputsLightOnePairAStepWithinTheFlickerRange()
+        public void RingOutputsLightOnePairAStepWithinTheFlickerRange()
         {
             using SceneRun run = new SceneRun(steady: false);
             run.Set(("dh", 200), ("do", 8), ("Er", 40), ("ES", 40)).Tick(2);
@@ -82,7 +82,7 @@ namespace Effects.Tests
         }
 
         [Fact]
-        public void SideBeamsLightBelowDh100OnTheirVariantOnly()
+        public void SpinnersLightBelowDh100OnTheirVariantOnly()
         {
             using SceneRun run = new SceneRun("text25");
             run.Set(("dh", 25), ("Ed", 24), ("EE", 28), ("Ee", 10)).Tick();
@@ -112,7 +112,7 @@ namespace Effects.Tests
         }
 
         [Fact]
-        public void SpinnerOutputsShowEveryStripPairOverSevenSteps()
+        public void StripOutputsShowEveryPairOverSevenSteps()
         {
             using SceneRun run = new SceneRun(steady: false);
             EffectId[] strips = { StripLeft1, StripLeft4, StripLeft7, StripRight1, StripRight4, StripRight7 };
@@ -164,7 +164,7 @@ namespace Effects.Tests
         }
 
         [Fact]
-        public void UnderglowReleasesTheBarChargeAndGoesOffThreeSecondsLater()
+        public void UnderglowReleasesItsChargeAndGoesOffThreeSecondsLater()
         {
             using SceneRun run = new SceneRun();
             run.Tick();
