@@ -297,7 +297,7 @@ namespace App.Effects
             // when this is 1.
             modeIndex = Convert.ToInt32(Host.l.Bi.ej.de);
             smoothedPosition = Host.l.A(positionInput, smoothedPosition, 25);
-            offsetPoint = Host.l.A(1, 2400, smoothedPosition, ((Actor)Host).G);
+            offsetPoint = Host.l.A(1, 2400, smoothedPosition, Host.G);
 
             if (Host.l.Bi.ej.dR == 4)
             {
@@ -306,11 +306,11 @@ namespace App.Effects
                 // runs from 2 at Bn 0 down to 1 at Bn 100, applies only to the third term, by
                 // operator precedence. Worked numbers, with the other terms at 0: Bn 50 gives -40
                 // / 1000 = -0.04 per call, and here eE 100 with Bn 0 gives +0.1 per call.
-                levelDelta = Math.Round((Host.l.Bi.eE + Host.l.a(-20000, 0, Host.l.Bi.ej.Ef + Host.l.Bi.ej.EG + Host.l.Bi.ej.Eg + Host.l.Bi.ej.EH) * 0.01 * (-1) - Host.l.a(0, 100, Host.l.Bi.ej.dq - 15) * 0.01 - Host.l.A(120, Host.l.a(0, 250, Math.Abs(Host.l.Bi.ej.dh)), 0, 120, (CurveKind)1) * 0.9 * (1 - Host.l.Bi.ej.dH) / ((100 - Host.l.Bn) * 0.01 + 1) - Host.l.Bn * 0.8) / 1000, 5);
+                levelDelta = Math.Round((Host.l.Bi.eE + Host.l.a(-20000, 0, Host.l.Bi.ej.Ef + Host.l.Bi.ej.EG + Host.l.Bi.ej.Eg + Host.l.Bi.ej.EH) * 0.01 * (-1) - Host.l.a(0, 100, Host.l.Bi.ej.dq - 15) * 0.01 - Host.l.A(120, Host.l.a(0, 250, Math.Abs(Host.l.Bi.ej.dh)), 0, 120, CurveKind.Quadratic) * 0.9 * (1 - Host.l.Bi.ej.dH) / ((100 - Host.l.Bn) * 0.01 + 1) - Host.l.Bn * 0.8) / 1000, 5);
             }
             else if (Host.l.Bn > 0)
             {
-                levelDelta = Math.Round((Host.l.a(-20000, 0, Host.l.Bi.ej.Ef + Host.l.Bi.ej.EG + Host.l.Bi.ej.Eg + Host.l.Bi.ej.EH) * 0.01 * (-1) - Host.l.a(0, 100, Host.l.Bi.ej.dq - 15) * 0.01 - Host.l.A(120, Host.l.a(0, 250, Math.Abs(Host.l.Bi.ej.dh)), 0, 120, (CurveKind)1) * 0.9 * (1 - Host.l.Bi.ej.dH) / ((100 - Host.l.Bn) * 0.01 + 1) - Host.l.Bn * 0.8) / 1000, 5);
+                levelDelta = Math.Round((Host.l.a(-20000, 0, Host.l.Bi.ej.Ef + Host.l.Bi.ej.EG + Host.l.Bi.ej.Eg + Host.l.Bi.ej.EH) * 0.01 * (-1) - Host.l.a(0, 100, Host.l.Bi.ej.dq - 15) * 0.01 - Host.l.A(120, Host.l.a(0, 250, Math.Abs(Host.l.Bi.ej.dh)), 0, 120, CurveKind.Quadratic) * 0.9 * (1 - Host.l.Bi.ej.dH) / ((100 - Host.l.Bn) * 0.01 + 1) - Host.l.Bn * 0.8) / 1000, 5);
             }
 
             // When dR is not 4 and Bn is 0, levelDelta is not recomputed and keeps the value from
@@ -471,10 +471,10 @@ namespace App.Effects
         /// </summary>
         internal void UpdateFourCornerLevels()
         {
-            int levelA = Convert.ToInt32((Host.l.Bi.ej.Ef - 700) / (46000) * Multiplier);
-            int levelB = Convert.ToInt32((Host.l.Bi.ej.EG - 700) / (46000) * Multiplier);
-            int levelC = Convert.ToInt32((Host.l.Bi.ej.Eg - 700) / (46000) * Multiplier);
-            int levelD = Convert.ToInt32((Host.l.Bi.ej.EH - 700) / (46000) * Multiplier);
+            int levelA = Convert.ToInt32((Host.l.Bi.ej.Ef - 700) / 46000 * Multiplier);
+            int levelB = Convert.ToInt32((Host.l.Bi.ej.EG - 700) / 46000 * Multiplier);
+            int levelC = Convert.ToInt32((Host.l.Bi.ej.Eg - 700) / 46000 * Multiplier);
+            int levelD = Convert.ToInt32((Host.l.Bi.ej.EH - 700) / 46000 * Multiplier);
 
             if (Host.O[(EffectId)121][0].aV.D())
             {
@@ -1056,10 +1056,10 @@ namespace App.Effects
             }
             else
             {
-                rangeFactor = Host.l.A(Convert.ToDouble(Host.l.A(1, (32000 - Host.l.a(1, 99999, Host.l.Bi.ej.dS + 200)) / 32000, 0, 1, (CurveKind)5)), rangeFactor, 0.3, 0.3);
+                rangeFactor = Host.l.A(Host.l.A(1, (32000 - Host.l.a(1, 99999, Host.l.Bi.ej.dS + 200)) / 32000, 0, 1, CurveKind.SineIn), rangeFactor, 0.3, 0.3);
             }
 
-            modeFactor = Host.l.A(Convert.ToDouble(Host.l.A(1, modeWeight, 0, 1, (CurveKind)5)), modeFactor, 0.05, 0.05);
+            modeFactor = Host.l.A(Host.l.A(1, modeWeight, 0, 1, CurveKind.SineIn), modeFactor, 0.05, 0.05);
             // Every level in this method is scaled by this. Example: rangeFactor 0.5, modeFactor
             // 0.8 and boostLevel 0.2 give 0.4 + 0.1 = 0.5.
             outputScale = rangeFactor * modeFactor + boostLevel / 2;
@@ -1456,7 +1456,7 @@ namespace App.Effects
         /// </summary>
         internal void UpdateStripOutputs()
         {
-            double altitudeFactor = Host.l.A(100, Host.l.a(0, 100, Host.l.Bi.ej.dh - 60), 0, 100, (CurveKind)6) / 100 - 1;
+            double altitudeFactor = Host.l.A(100, Host.l.a(0, 100, Host.l.Bi.ej.dh - 60), 0, 100, CurveKind.SineOut) / 100 - 1;
             double rateFactor = Host.l.a(0, 2, (Host.l.Bi.ej.@do - 5) / 2);
             double intensity = (altitudeFactor + rateFactor) / 2;
             bool testActive = Host.O[(EffectId)39][0].aV.D();
@@ -1545,7 +1545,7 @@ namespace App.Effects
         /// </summary>
         internal void UpdateRingOutputs()
         {
-            double altitudeFactor = Host.l.A(100, Host.l.a(0, 100, Host.l.Bi.ej.dh - 60), 0, 100, (CurveKind)6) / 100 - 1;
+            double altitudeFactor = Host.l.A(100, Host.l.a(0, 100, Host.l.Bi.ej.dh - 60), 0, 100, CurveKind.SineOut) / 100 - 1;
             double rateFactor = Host.l.a(0, 2, (Host.l.Bi.ej.@do - 4) / 2);
             double intensity = (altitudeFactor + rateFactor) / 2;
             bool testActive = Host.O[(EffectId)73][0].aV.D();
@@ -1981,8 +1981,8 @@ namespace App.Effects
                 // The drain grows with the charge and with |dh| above 15.
                 double throttleFactor = (Host.l.Bi.ej.dz + Host.l.Bi.ej.EA) / 300;
                 double rateFactor = (Host.l.Bi.ej.dx + Host.l.Bi.ej.dY) / 2;
-                double gain = Host.l.A(200, Host.l.a(0, 200, (200 - underglowCharge)), 0, 200, (CurveKind)6) / 200 * (throttleFactor * rateFactor) / 10;
-                double drain = Host.l.A(200, Host.l.a(0, 200, underglowCharge), 0, 200, (CurveKind)5) / 200 * Host.l.A(300, Host.l.a(0, 300, -15 + Math.Abs(Host.l.Bi.ej.dh)), 0, 300, (CurveKind)5) / 10;
+                double gain = Host.l.A(200, Host.l.a(0, 200, (200 - underglowCharge)), 0, 200, CurveKind.SineOut) / 200 * (throttleFactor * rateFactor) / 10;
+                double drain = Host.l.A(200, Host.l.a(0, 200, underglowCharge), 0, 200, CurveKind.SineIn) / 200 * Host.l.A(300, Host.l.a(0, 300, -15 + Math.Abs(Host.l.Bi.ej.dh)), 0, 300, CurveKind.SineIn) / 10;
                 underglowCharge = underglowCharge + gain;
                 underglowCharge = underglowCharge - drain;
 
@@ -2032,14 +2032,14 @@ namespace App.Effects
 
                 // 335, 336, 339 and 340 take only a Y offset of offsetPoint.Y - 1; 337 and 338 are
                 // placed at zero.
-                Host.l.A(Host, Host.O[(EffectId)335][0], true, level, 0, offsetPoint.Y * 1 - 1, 0, 0);
-                Host.l.A(Host, Host.O[(EffectId)336][0], true, level, 0, offsetPoint.Y * 1 - 1, 0, 0);
+                Host.l.A(Host, Host.O[(EffectId)335][0], true, level, 0, offsetPoint.Y - 1, 0, 0);
+                Host.l.A(Host, Host.O[(EffectId)336][0], true, level, 0, offsetPoint.Y - 1, 0, 0);
 
                 Host.l.A(Host, Host.O[(EffectId)337][0], true, level, 0, 0, 0, 0);
                 Host.l.A(Host, Host.O[(EffectId)338][0], true, level, 0, 0, 0, 0);
 
-                Host.l.A(Host, Host.O[(EffectId)339][0], true, level, 0, offsetPoint.Y * 1 - 1, 0, 0);
-                Host.l.A(Host, Host.O[(EffectId)340][0], true, level, 0, offsetPoint.Y * 1 - 1, 0, 0);
+                Host.l.A(Host, Host.O[(EffectId)339][0], true, level, 0, offsetPoint.Y - 1, 0, 0);
+                Host.l.A(Host, Host.O[(EffectId)340][0], true, level, 0, offsetPoint.Y - 1, 0, 0);
 
                 Host.l.A(Host, Host.O[(EffectId)341][0], true, level);
                 Host.l.A(Host, Host.O[(EffectId)342][0], true, level);
