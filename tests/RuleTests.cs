@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Effects.Tests
 {
-    /// <summary>The rules the jobs rest on: the context's helpers, the model path and the level Bn.</summary>
+    /// <summary>The rules the outputs rest on: the context's helpers, the model path and the level Bn.</summary>
     public class RuleTests
     {
         private readonly Context context = new Context(new Simulator(new string[0]), "unused");

@@ -12,8 +12,8 @@ namespace Effects.Tests
         internal readonly SceneRun Switches = new SceneRun();
         internal readonly SceneRun Tilt = new SceneRun(model: "text39");
         internal readonly SceneRun Main = new SceneRun();
-        internal readonly SceneRun Secondary = new SceneRun();
-        internal readonly SceneRun Rear = new SceneRun();
+        internal readonly SceneRun Flash = new SceneRun();
+        internal readonly SceneRun Front = new SceneRun();
         internal readonly SceneRun Ending = new SceneRun(end: "end 10000");
 
         public WarmScenes()
@@ -24,7 +24,7 @@ namespace Effects.Tests
             }
         }
 
-        private SceneRun[] All => new[] { Switches, Tilt, Main, Secondary, Rear, Ending };
+        private SceneRun[] All => new[] { Switches, Tilt, Main, Flash, Front, Ending };
 
         public void Dispose()
         {
@@ -75,7 +75,7 @@ namespace Effects.Tests
         [Fact]
         public void FlashPairFollowsInputsAndBoostAboveDh60OutsideMode1()
         {
-            SceneRun run = warm.Secondary;
+            SceneRun run = warm.Flash;
             run.Set(("text3", 1), ("text4", 1), ("dh", 220), ("ef", 0.5)).TickFor(200);
             run.Tick(300);
             Assert.Equal(74, run[FlashLeft].Level);
@@ -87,7 +87,7 @@ namespace Effects.Tests
         [Fact]
         public void FrontOutputsShowOnceRainHasBuiltUpBelowDh60()
         {
-            SceneRun run = warm.Rear;
+            SceneRun run = warm.Front;
             run.Set(("text3", 1), ("text4", 0.4), ("dh", 30)).TickFor(200);
             Assert.True(run.Dark(FrontLeft, FrontRight));
             run.Set(("eE", 5000)).Tick();
